@@ -40,9 +40,7 @@ public class EasterEggCutscene : MonoBehaviour
         // while Time.timeScale is 0, so a pause delays this.
         if(Time.time >= startTime + 12f)
         {
-            // Destroy is given the component, not its GameObject, so only the GameManager script
-            // is removed and its object stays alive.
-            Destroy(gm);
+            Destroy(gm.gameObject);
             Application.LoadLevel(0);
         }
     }

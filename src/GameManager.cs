@@ -71,6 +71,7 @@ public class GameManager : MonoBehaviour
 		if(Input.GetButtonDown("Pause") && currentLevel != 0) 
         {
 			isPaused = !isPaused;
+			isPlaying = false;
 		}
 
         if(isPaused)
@@ -78,9 +79,8 @@ public class GameManager : MonoBehaviour
             // A timeScale of 0 freezes physics and Time.time for every script, not just this one.
             Time.timeScale = 0;
             pauseMenu.enabled = true;
-            // isPlaying is set to true here and by Start, and nothing shown ever sets it back to
-            // false. So after Start neither branch swaps tracks, and music changes come from
-            // OnLevelFinishedLoading instead.
+            // isPlaying is set to false where the pause state changes, so each branch swaps the
+            // track once.
             if(!isPlaying)
             {
                 audio.Stop();
@@ -98,6 +98,7 @@ public class GameManager : MonoBehaviour
                 audio.clip = music[currentLevel];
                 Debug.Log(currentLevel);
                 audio.Play();
+                isPlaying = true;
             }
         }
 
@@ -213,6 +214,7 @@ public class GameManager : MonoBehaviour
     {
         effects.Play();
         isPaused = false;
+        isPlaying = false;
     }
 
     /* Name of original function MainMenuButton
@@ -247,6 +249,7 @@ public class GameManager : MonoBehaviour
     {
         effects.Play();
         isPaused = false;
+        isPlaying = false;
         // Reloads the current level's build index. The score is kept, so points earned in the
         // level so far are not removed.
         Application.LoadLevel(currentLevel);

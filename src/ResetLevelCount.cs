@@ -33,8 +33,7 @@ public class ResetLevelCount : MonoBehaviour
      */
     public void ResetButton()
 	{
-		// Only the component is destroyed, not its GameObject.
-		Destroy(gm);
+		Destroy(gm.gameObject);
 		Application.LoadLevel(0);
 	}
 }
