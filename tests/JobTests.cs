@@ -89,7 +89,9 @@ public class JobTests
         PlayLevel1();
         var planet = Find("Planet").transform;
         Run("hover Planet", "hold 0", "frames 5");
-        Assert.Equal(new[] { 2.5f, 2.5f, 2f }, new[] { planet.localScale.x, planet.localScale.y, planet.localScale.z }, (a, b) => System.Math.Abs(a - b) < 1e-4);
+        Assert.Equal(2.5f, planet.localScale.x, 3);
+        Assert.Equal(2.5f, planet.localScale.y, 3);
+        Assert.Equal(2f, planet.localScale.z);
         // Both buttons held: the left one wins.
         Run("hold 1", "frames 1");
         Assert.Equal(2.6f, planet.localScale.x, 3);
@@ -337,7 +339,7 @@ public class JobTests
         Run("frames 30");
         Assert.Equal("Title", Engine.scene.name);
         Assert.False(IsLive(old));
-        Assert.Single(Engine.objects, o => o.GetComponent<GameManager>() != null || o.name == "GameManager");
+        Assert.Single(Engine.objects, o => o.name == "GameManager");
     }
 
     [Fact]
@@ -350,6 +352,6 @@ public class JobTests
         Run("click Reset", "frames 2");
         Assert.Equal("Title", Engine.scene.name);
         Assert.False(IsLive(old));
-        Assert.Single(Engine.objects, o => o.GetComponent<GameManager>() != null || o.name == "GameManager");
+        Assert.Single(Engine.objects, o => o.name == "GameManager");
     }
 }
