@@ -26,7 +26,7 @@ public class ObstacleCollison : MonoBehaviour
 		// Destroy is deferred to the end of the frame, so the explosion and sound calls below
 		// still run. The sound plays on this obstacle, which is removed that same frame.
 		Destroy(gameObject);
-		GameObject explodeObject = (GameObject) Instantiate(explosion, transform.position, transform.rotation);
+		GameObject explodeObject = Instantiate(explosion, transform.position, transform.rotation);
         GetComponent<AudioSource>().enabled = true;
 		GetComponent<AudioSource>().Play();
 		// The explosion effect is removed after 3 seconds.

@@ -58,7 +58,7 @@ public class ObstacleSpawner : MonoBehaviour
      */
     void LaunchObstacle() 
 	{
-		var clone = (GameObject) Instantiate(prefab, transform.position, transform.rotation);
+		var clone = Instantiate(prefab, transform.position, transform.rotation);
 		var rb = clone.GetComponent<Rigidbody>();
 		// AddRelativeForce already works in the clone's local space, and transform.right here is
 		// in world space, so the push follows both rotations. It is a single force impulse in the

@@ -59,7 +59,7 @@ public class ShipMovement : MonoBehaviour
 	void OnCollisionEnter(Collision collision) 
 	{
         // Any collision at all triggers the explosion and reset, not just obstacles.
-        GameObject explodeObject = (GameObject) Instantiate(explosion, transform.position, transform.rotation);
+        GameObject explodeObject = Instantiate(explosion, transform.position, transform.rotation);
         explosionSound.Play();
         Destroy(explodeObject, 3f);
         // Velocity, spin and rotation are cleared before teleporting so the relaunch starts from
@@ -71,7 +71,7 @@ public class ShipMovement : MonoBehaviour
         // spawn point. Rotation resets to identity, not to its starting rotation.
         transform.position = startVector;
         
-        GameObject teleportEffect = (GameObject) Instantiate(teleport, transform.position, transform.rotation);
+        GameObject teleportEffect = Instantiate(teleport, transform.position, transform.rotation);
         electricitySound.Play();
         Destroy(teleportEffect, 1f);
         // The thrust is a single force applied once. Without calling it again, the ship would stay

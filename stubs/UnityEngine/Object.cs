@@ -25,9 +25,10 @@ namespace UnityEngine
             }
         }
 
-        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
+        // A copy of the original, of the original's own type.
+        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
         {
-            return Engine.Copy((GameObject) original, position, rotation);
+            return Engine.Copy(original as GameObject, position, rotation) as T;
         }
 
         public static T FindObjectOfType<T>() where T : Object
