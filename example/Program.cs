@@ -228,7 +228,9 @@ public static class Program
         obstacle.AddComponent<Rigidbody>();
         obstacle.AddComponent<Collider>();
         obstacle.AddComponent<ObstacleCollison>().explosion = explosion;
-        Sound(obstacle, "Blast").enabled = false;
+        var blast = Sound(obstacle, "Blast");
+        blast.enabled = false;
+        blast.clip.length = 2;
         var spawner = Make("Spawner", null, -6, 1).AddComponent<ObstacleSpawner>();
         spawner.launchDelay = 2;
         spawner.launchForce = 100;

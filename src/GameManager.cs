@@ -230,6 +230,8 @@ public class GameManager : MonoBehaviour
 	public void MainMenuButton() 
     {
         effects.Play();
+        // Unpaused, so that time runs on the title and the delayed destroy below takes effect.
+        isPaused = false;
 		// Destruction is delayed one second so the click sound on this object can play out across
 		// the load.
 		Destroy(gameObject, 1);

@@ -24,11 +24,10 @@ public class ObstacleCollison : MonoBehaviour
     void OnCollisionEnter()
     {
 		// Destroy is deferred to the end of the frame, so the explosion and sound calls below
-		// still run. The sound plays on this obstacle, which is removed that same frame.
+		// still run. The sound plays at this point on its own, as this obstacle is removed that same frame.
 		Destroy(gameObject);
 		GameObject explodeObject = Instantiate(explosion, transform.position, transform.rotation);
-        GetComponent<AudioSource>().enabled = true;
-		GetComponent<AudioSource>().Play();
+		AudioSource.PlayClipAtPoint(GetComponent<AudioSource>().clip, transform.position);
 		// The explosion effect is removed after 3 seconds.
 		Destroy(explodeObject, 3f);
 	}

@@ -60,10 +60,9 @@ public class ObstacleSpawner : MonoBehaviour
 	{
 		var clone = Instantiate(prefab, transform.position, transform.rotation);
 		var rb = clone.GetComponent<Rigidbody>();
-		// AddRelativeForce already works in the clone's local space, and transform.right here is
-		// in world space, so the push follows both rotations. It is a single force impulse in the
-		// default force mode, applied once.
-		rb.AddRelativeForce(transform.right * launchForce);
+		// transform.right is in world space, so it is applied as a world-space force. It is a single
+		// force impulse in the default force mode, applied once.
+		rb.AddForce(transform.right * launchForce);
 
 		// Timing is measured from the actual launch, so a long frame shifts every later launch.
 		lastObstacleLaunch = Time.time;

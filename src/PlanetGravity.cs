@@ -59,12 +59,14 @@ public class PlanetGravity : MonoBehaviour
 			// the distance.
 			heading = ship.transform.InverseTransformDirection(heading);
 			Rigidbody rb = ship.GetComponent<Rigidbody>();
-			// The force is applied in Update rather than FixedUpdate, so the total pull depends on
-			// frame rate.
-			rb.AddRelativeForce(heading.normalized * (-pullStrength));
-			// Play is called every frame while influenced, which restarts the clip from its
-			// beginning each time.
-			audio.Play();
+			// The force is applied in Update, so it is scaled by the frame's share of a physics step
+			// and the total pull does not depend on frame rate.
+			rb.AddRelativeForce(heading.normalized * (-pullStrength * Time.deltaTime / Time.fixedDeltaTime));
+			// Started once, so the clip is not restarted from its beginning each frame.
+			if(!audio.isPlaying)
+			{
+				audio.Play();
+			}
 		}
 		else
 		{

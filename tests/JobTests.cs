@@ -185,10 +185,12 @@ public class JobTests
     public void MainMenuOpensTheTitleAndDropsTheOldManagerASecondLater()
     {
         PlayLevel1();
-        var old = Manager.gameObject;
+        var gm = Manager;
+        var old = gm.gameObject;
         Run("press Pause", "frames 1", "click MainMenu", "frames 2");
         Assert.Equal("Title", Engine.scene.name);
         Assert.True(IsLive(old));
+        Assert.False(gm.menu.GetComponent<Canvas>().enabled);
         Run("frames 60");
         Assert.False(IsLive(old));
         Assert.Equal(0, Manager.currentLevel);
@@ -228,10 +230,17 @@ public class JobTests
         PlayLevel1();
         var ship = Find("Ship").GetComponent<Rigidbody>();
         var sound = Find("Planet").GetComponent<AudioSource>();
-        Run("enter Ship Planet", "frames 30");
+        Run("enter Ship Planet", "frames 1");
+        var before = ship.velocity;
+        Run("frames 1");
+        // The pull adds pullStrength (5) of speed a second, whatever the frame rate: 5/60 in a frame of 1/60 s.
+        var change = ship.velocity - before;
+        Assert.Equal(5f / 60, (float) System.Math.Sqrt(change.x * change.x + change.y * change.y), 4);
+        Run("frames 28");
         // The planet lies up and to the right of the ship.
         Assert.True(ship.velocity.x > 1 && ship.velocity.y > 1);
         Assert.Equal("Gravity", sound.playing.name);
+        Assert.Equal(1, sound.plays);
         Run("exit Ship Planet", "frames 1");
         var velocity = ship.velocity;
         Run("frames 5");
@@ -292,6 +301,12 @@ public class JobTests
         Assert.Single(Engine.objects, o => o.name == "Obstacle(Clone)");
         Run("frames 15");
         Assert.Equal(2, Engine.objects.Count(o => o.name == "Obstacle(Clone)"));
+        // A spawner turned a quarter turn about z launches along its own right, which is up.
+        Find("Spawner").transform.rotation = new Quaternion(0, 0, 0.70710678f, 0.70710678f);
+        Run("frames 120");
+        var turned = Engine.objects.Last(o => o.name == "Obstacle(Clone)").GetComponent<Rigidbody>().velocity;
+        Assert.Equal(0f, turned.x, 4);
+        Assert.Equal(2f, turned.y, 4);
     }
 
     [Fact]
@@ -301,7 +316,7 @@ public class JobTests
         Run("frames 125");
         var obstacle = Find("Obstacle(Clone)");
         Run("hit Obstacle(Clone) Planet");
-        Assert.Equal("Blast", obstacle.GetComponent<AudioSource>().playing.name);
+        Assert.Equal("Blast", Find("One shot audio").GetComponent<AudioSource>().playing.name);
         Assert.NotNull(Find("Explosion(Clone)"));
         Run("frames 1");
         Assert.False(IsLive(obstacle));

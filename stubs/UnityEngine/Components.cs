@@ -17,10 +17,16 @@ namespace UnityEngine
         public Vector3 velocity;
         public Vector3 angularVelocity;
 
-        // The default force mode: one physics step of 0.02 s on a mass of 1, in the object's own space.
+        // The default force mode: one physics step on a mass of 1, in world space.
+        public void AddForce(Vector3 force)
+        {
+            velocity += force * Time.fixedDeltaTime;
+        }
+
+        // The same, in the object's own space.
         public void AddRelativeForce(Vector3 force)
         {
-            velocity += transform.rotation * force * 0.02f;
+            AddForce(transform.rotation * force);
         }
     }
 
@@ -32,6 +38,22 @@ namespace UnityEngine
         public AudioClip clip;
         public AudioClip playing;
         public int plays;
+
+        public bool isPlaying
+        {
+            get { return playing != null; }
+        }
+
+        // Plays a clip on a new object at a point, which is dropped once the clip has played out.
+        public static void PlayClipAtPoint(AudioClip clip, Vector3 position)
+        {
+            var go = new GameObject("One shot audio");
+            go.transform.position = position;
+            var source = go.AddComponent<AudioSource>();
+            source.clip = clip;
+            source.Play();
+            Destroy(go, clip.length);
+        }
 
         public void Play()
         {
@@ -55,10 +77,11 @@ namespace UnityEngine
     }
 
     /// <summary>
-    /// A sound, known by its name.
+    /// A sound, known by its name, and its length in seconds.
     /// </summary>
     public class AudioClip : Object
     {
+        public float length;
     }
 
     /// <summary>

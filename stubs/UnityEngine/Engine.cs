@@ -26,6 +26,7 @@ namespace UnityEngine
         internal static readonly List<(Object obj, double due)> doomed = new List<(Object, double)>();
         internal static int pendingLoad = -1;
         internal static double time;
+        internal static double step;
         static readonly GameObject[] pressedOn = new GameObject[3];
 
         // Starts the host afresh with a build list and loads its first scene.
@@ -46,7 +47,7 @@ namespace UnityEngine
         // One frame of 1/60 s: Start, physics, the mouse, Update, then destroys and a scene load.
         public static void Frame()
         {
-            double step = Time.timeScale / 60.0;
+            step = Time.timeScale / 60.0;
             var behaviours = objects.SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList();
             foreach (var behaviour in behaviours)
             {
@@ -238,6 +239,13 @@ namespace UnityEngine
     public static class Time
     {
         public static float timeScale = 1;
+        public const float fixedDeltaTime = 0.02f;
+
+        // The length of this frame, scaled.
+        public static float deltaTime
+        {
+            get { return (float) Engine.step; }
+        }
 
         public static float time
         {
